@@ -241,7 +241,7 @@ public class mainlevels : MonoBehaviour {
 	}
 
 	public void Update(){
-		if(Spiel.menu=="" || Spiel.menu=="levels" || Spiel.menu=="buy")RenderSettings.fogDensity=0.2f;else RenderSettings.fogDensity=0.11f;
+		if(Spiel.menu=="" || Spiel.menu=="level" || Spiel.menu=="buy")RenderSettings.fogDensity=0.2f;else RenderSettings.fogDensity=0.11f;
 		if(Spiel.menu!="Play" || Time.timeScale==0){
 			if(musikjet.isPlaying) musikjet.Stop();
 			if(!musikmainmenu.isPlaying)
