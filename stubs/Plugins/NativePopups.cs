@@ -21,6 +21,9 @@ public class MNPopup : MonoBehaviour {
 		popup.message = message;
 		popup.labels = labels;
 		popup.done = done;
+		// A native popup lies over the engine's view: it draws first and takes the tap first.
+		Engine.objects.Remove(popup.gameObject);
+		Engine.objects.Insert(0, popup.gameObject);
 	}
 
 	void OnGUI() {
