@@ -7,22 +7,40 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts the game afresh: its own playerprefs file, English, the example's scene, the output caught.
+// Each test starts the game afresh: its own playerprefs file (cookie notice seen), English, the example's scene, the output caught.
 public abstract class Play {
-	protected readonly StringWriter log = new StringWriter();
+	readonly StringWriter log = new StringWriter();
+	protected string Log => log.ToString();
 
 	protected Play() {
 		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.GetTempFileName());
 		CultureInfo.CurrentUICulture = new CultureInfo("en-US");
 		Console.SetOut(log);
 		Scene.Build();
+		PlayerPrefs.SetInt("eu_bureaucrats", 1);
 	}
 
+	protected static GameObject Obj(string name) => Engine.objects.First(g => g.name == name);
+	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 	protected static bool Shows(string text) => GUI.calls.Any(c => c.text == text);
+	protected static GUI.Call Drawn(string texture, int nth = 0) => GUI.calls.Where(c => c.texture == texture || c.text == texture).ElementAt(nth);
 
-	// Taps the middle of the first button drawn with that texture (or text).
-	protected static void Tap(string name) {
-		Rect r = GUI.calls.First(c => c.kind == "Button" && (c.texture == name || c.text == name)).rect;
+	// Taps the middle of the nth button drawn with that texture or text.
+	protected static void Tap(string name, int nth = 0) {
+		Rect r = GUI.calls.Where(c => c.kind == "Button" && (c.texture == name || c.text == name)).ElementAt(nth).rect;
 		Engine.Click(r.x + r.width / 2, r.y + r.height / 2);
 	}
+
+	protected static bool Until(Func<bool> done, int frames) {
+		for (int i = 0; i < frames && !done(); i++) Engine.Frame();
+		return done();
+	}
+
+	// From the menu into an endless run.
+	protected static void Fly() {
+		Engine.Run(1);
+		Tap("butUI5");
+	}
+
+	protected static void Crash() => Engine.Collide(Obj("jet"), Obj("hindernis"));
 }

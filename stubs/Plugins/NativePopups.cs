@@ -31,7 +31,7 @@ public class MNPopup : MonoBehaviour {
 		GUI.Label(new Rect(100, 80, 600, 40), title, style);
 		GUI.Label(new Rect(100, 120, 600, 160), message, style);
 		for (int i = 0; i < labels.Length; i++)
-			if (labels[i] != string.Empty && GUI.Button(new Rect(150 + i * 180, 295, 160, 40), labels[i])) {
+			if (labels[i] != string.Empty && GUI.Button(new Rect(150 + i * 180, 295, 160, 40), labels[i], style)) {
 				Destroy(gameObject);
 				done(i);
 				return;
