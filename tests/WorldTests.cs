@@ -17,12 +17,13 @@ public class WorldTests : Play {
 		GameObject[] road = Pieces("strasse");
 		Assert.Equal(13, road.Length);
 		Assert.Equal(2, Pieces("landschaft").Length);
-		GameObject front = road.OrderBy(p => p.transform.position.z).First();
 		float z = road[5].transform.position.z;
 		Engine.Run(10);
 		Assert.Equal(z - 10 * 8 * 0.04f, road[5].transform.position.z, 3);
-		Assert.True(Until(() => front.transform.position.z > 0, 100));
-		Assert.Equal(road.Max(p => p.transform.position.z), front.transform.position.z);
+		foreach (GameObject front in road.OrderBy(p => p.transform.position.z).Take(2)) {
+			Assert.True(Until(() => front.transform.position.z > 0, 100));
+			Assert.Single(road, p => p.transform.position.z >= front.transform.position.z - 1);
+		}
 		Assert.All(road, p => Assert.Equal(0, p.transform.position.x));
 	}
 
@@ -48,21 +49,20 @@ public class WorldTests : Play {
 
 	[Fact]
 	public void JetUpgradePartsAndMaterialsFollowTheTier() {
-		PlayerPrefs.SetInt("tilt", 85);
+		PlayerPrefs.SetInt("tilt", 25);
 		PlayerPrefs.SetInt("boost", 35);
+		Engine.Run(1);
+		Assert.True(Obj("upgrade2b").active);
+		Assert.False(Obj("upgrade3").active);
+		Assert.Equal(2, Spiel.boosthelper);
+		Assert.True(Obj("u5_1").active && Obj("tunnelparticles1").active);
+		Assert.False(Obj("u5_0").active || Obj("tunnelparticles0").active);
+		Spiel.tiltUPGRADE = 85;
 		Engine.Run(1);
 		Assert.Equal(5, Spiel.tilthelper);
 		Assert.True(new[] { "upgrade1", "upgrade3b", "upgrade4" }.All(n => Obj(n).active));
 		Assert.Equal("upgradeM2", Obj("upgrade2").renderer.sharedMaterial.name);
 		Assert.Equal("upgradeM1", Obj("upgrade3").renderer.sharedMaterial.name);
-		Assert.Equal(2, Spiel.boosthelper);
-		Assert.True(Obj("u5_1").active && Obj("tunnelparticles1").active);
-		Assert.False(Obj("u5_0").active || Obj("tunnelparticles0").active);
-		PlayerPrefs.SetInt("tilt", 25);
-		Scene.Build();
-		Engine.Run(1);
-		Assert.True(Obj("upgrade2b").active);
-		Assert.False(Obj("upgrade3").active);
 	}
 
 	[Fact]
