@@ -113,7 +113,7 @@ public static class Scene {
 				case "tilt": Input.acceleration = new Vector3(F(1), 0, 0); break;
 				case "escape": Engine.Key(KeyCode.Escape); break;
 				case "hit": if (other) Engine.Collide(Engine.Find("jet"), other); break;
-				case "touch": if (other) Engine.Trigger(Engine.Find(a[1]), other.collider); break;
+				case "touch": if (other && Engine.Find(a[1])) Engine.Trigger(Engine.Find(a[1]), other.collider); break;
 				case "screen": Print(); break;
 			}
 		}
