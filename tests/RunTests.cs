@@ -37,6 +37,7 @@ public class RunTests : Play {
 		Engine.Run(1);
 		Tap("Levels");
 		Engine.Run(1);
+		Assert.Equal(0.2f, RenderSettings.fogDensity);
 		Tap("butUI20");
 		Assert.Equal(29990, GameDataExample.gameCOINS);
 		Assert.Equal(1, Pref("l20"));
