@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -23,11 +24,12 @@ public abstract class Play {
 	protected static GameObject Obj(string name) => Engine.objects.First(g => g.name == name);
 	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 	protected static bool Shows(string text) => GUI.calls.Any(c => c.text == text);
-	protected static GUI.Call Drawn(string texture, int nth = 0) => GUI.calls.Where(c => c.texture == texture || c.text == texture).ElementAt(nth);
+	static IEnumerable<GUI.Call> Calls(string name) => GUI.calls.Where(c => c.texture == name || c.text == name);
+	protected static GUI.Call Drawn(string texture, int nth = 0) => Calls(texture).ElementAt(nth);
 
 	// Taps the middle of the nth button drawn with that texture or text.
 	protected static void Tap(string name, int nth = 0) {
-		Rect r = GUI.calls.Where(c => c.kind == "Button" && (c.texture == name || c.text == name)).ElementAt(nth).rect;
+		Rect r = Calls(name).Where(c => c.kind == "Button").ElementAt(nth).rect;
 		Engine.Click(r.x + r.width / 2, r.y + r.height / 2);
 	}
 
@@ -40,6 +42,13 @@ public abstract class Play {
 	protected static void Fly() {
 		Engine.Run(1);
 		Tap("butUI5");
+	}
+
+	// From the menu to the levels screen.
+	protected static void Levels() {
+		Engine.Run(1);
+		Tap("Levels");
+		Engine.Run(1);
 	}
 
 	protected static void Crash() => Engine.Collide(Obj("jet"), Obj("hindernis"));

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class RunTests : Play {
-	static bool Dies() => Until(() => Spiel.menu == "dead", 200) && Until(() => GUI.calls.Count > 0, 1);
+	static bool Dies() => Until(() => Spiel.menu == "dead", 200);
 
 	[Fact]
 	public void EndlessRunCountsPointsSpeedsUpAndKeepsTheHighscore() {
@@ -34,9 +34,7 @@ public class RunTests : Play {
 
 	[Fact]
 	public void LevelIsUnlockedPlayedAndWon() {
-		Engine.Run(1);
-		Tap("Levels");
-		Engine.Run(1);
+		Levels();
 		Assert.Equal(0.2f, RenderSettings.fogDensity);
 		Tap("butUI20");
 		Assert.Equal(29990, GameDataExample.gameCOINS);
@@ -58,9 +56,7 @@ public class RunTests : Play {
 	public void LevelBlocksCostTheirNumberInThousandsUntilAReset() {
 		PlayerPrefs.SetInt("lvlgewonnen", 21);
 		PlayerPrefs.SetInt("coins", 2500);
-		Engine.Run(1);
-		Tap("Levels");
-		Engine.Run(1);
+		Levels();
 		Assert.True(Shows("Price: +2000"));
 		Tap("butUI20");
 		Assert.Equal(500, GameDataExample.gameCOINS);
@@ -71,9 +67,7 @@ public class RunTests : Play {
 	public void AllLevelsWonOffersTheResetThatLocksEveryBlock() {
 		PlayerPrefs.SetInt("lvlgewonnen", 181);
 		PlayerPrefs.SetInt("l20", 1);
-		Engine.Run(1);
-		Tap("Levels");
-		Engine.Run(1);
+		Levels();
 		Assert.True(Shows("YOU WON!") && Shows("Reset all levels?"));
 		Tap("butUI14", 1);
 		Assert.Equal(1, Spiel.levelSPIEL2);

@@ -9,15 +9,16 @@ namespace UnityEngine {
 
 	public class GUIStyle {
 		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
+		static GUIStyleState Copy(GUIStyleState s) => new GUIStyleState { background = s.background, textColor = s.textColor };
 		public int fontSize;
 		public TextAnchor alignment;
 		public bool stretchHeight;
 		public Font font;
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other) {
-			normal.background = other.normal.background; normal.textColor = other.normal.textColor;
-			hover.background = other.hover.background; hover.textColor = other.hover.textColor;
-			active.background = other.active.background; active.textColor = other.active.textColor;
+			normal = Copy(other.normal);
+			hover = Copy(other.hover);
+			active = Copy(other.active);
 			fontSize = other.fontSize; alignment = other.alignment; stretchHeight = other.stretchHeight; font = other.font;
 		}
 	}
