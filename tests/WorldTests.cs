@@ -96,6 +96,7 @@ public class WorldTests : Play {
 	[Fact]
 	public void DriftingObjectWandersInItsBox() {
 		at drifting = Obj("drift").GetComponent<at>();
+		drifting.transform.position = new Vector3(-54.5f, 0.5f, 0); // off the whole numbers it aims at
 		Engine.Run(1);
 		Assert.True(drifting.waiting);
 		Vector3 start = drifting.transform.position;
