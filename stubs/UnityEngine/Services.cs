@@ -18,8 +18,10 @@ namespace UnityEngine {
 
 		public static int GetInt(string key) => Values.TryGetValue(key, out int v) ? v : 0;
 		public static bool HasKey(string key) => Values.ContainsKey(key);
+		// Written when a value changes; the death screen sets the coins every frame.
 		public static void SetInt(string key, int value) {
-			Values[key] = value;
+			if (Values.TryGetValue(key, out int old) && old == value) return;
+			values[key] = value;
 			File.WriteAllLines(FilePath, values.Select(p => p.Key + "=" + p.Value));
 		}
 	}
