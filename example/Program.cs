@@ -95,8 +95,8 @@ public static class Scene {
 	static void Print() {
 		foreach (GUI.Call c in GUI.calls) Console.WriteLine(c);
 		foreach (GameObject g in Engine.Active())
-			Console.WriteLine($"{g.name} {g.transform.position} {g.transform.eulerAngles} {g.renderer?.sharedMaterial}");
-		Console.WriteLine(string.Join(" ", typeof(Spiel).GetFields().Select(f => f.Name + "=" + f.GetValue(null))) + " gameCOINS=" + GameDataExample.gameCOINS);
+			Console.WriteLine($"{g.name} {g.transform.position} {g.transform.eulerAngles} {g.GetComponent<AudioSource>()} {g.GetComponent<Camera>()} {g.renderer?.sharedMaterial}");
+		Console.WriteLine(string.Join(" ", typeof(Spiel).GetFields().Select(f => f.Name + "=" + f.GetValue(null))) + " fogDensity=" + RenderSettings.fogDensity + " gameCOINS=" + GameDataExample.gameCOINS);
 	}
 
 	public static void Main() {

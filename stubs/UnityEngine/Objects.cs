@@ -136,6 +136,7 @@ namespace UnityEngine {
 
 	public class Camera : Behaviour {
 		public float fieldOfView = 60;
+		public override string ToString() => $"camera {(enabled ? "on" : "off")} fov {fieldOfView:0.##}";
 		public static Camera main => (Camera)Object.FindObjectsOfType(typeof(Camera)).FirstOrDefault(c => ((Camera)c).enabled && ((Camera)c).tag == "MainCamera");
 	}
 
@@ -175,6 +176,7 @@ namespace UnityEngine {
 		public void SetFloat(string property, float f) => values[property] = f;
 		public Vector4 GetVector(string property) => values.TryGetValue(property, out object v) ? (Vector4)v : default;
 		public float GetFloat(string property) => values.TryGetValue(property, out object v) ? (float)v : 0;
+		public override string ToString() => name + string.Concat(values.Select(v => $" {v.Key}={(v.Value is float f ? f.ToString("0.##") : v.Value)}"));
 	}
 
 	public class Texture : Object {
@@ -216,5 +218,6 @@ namespace UnityEngine {
 		public void Play() => isPlaying = true;
 		public void Stop() => isPlaying = false;
 		public void PlayOneShot(AudioClip clip, float volumeScale) => lastShot = clip;
+		public override string ToString() => $"sound {(isPlaying ? "playing" : "stopped")} volume {volume:0.##} pitch {pitch:0.##}";
 	}
 }
