@@ -22,7 +22,7 @@ public class ParticleTests : Play {
 	public void StateFromAnImageIsReadAndWrittenBack() {
 		ParticleState state = FromImage(false);
 		Assert.Equal(3, state.positionLength);
-		Assert.Equal(new Vector3(4, 2, 0), state.GetPosition(1));
+		Assert.Equal(new Vector3(2, 2, 0), state.GetPosition(1));
 		Assert.Equal(Blue, state.GetColor(2));
 		ParticleState copy = state.Clone();
 		state.SetColor(2, Red);
@@ -47,6 +47,9 @@ public class ParticleTests : Play {
 		state.Initialize();
 		Assert.Equal(-0.4f, state.GetPositions()[0].z, 4);
 		Assert.Equal(0, state.GetPositions()[1].z);
+		state = new ParticleState { stateTexture = Image(Clear, Green), stateDepthmap = state.stateDepthmap, stateDepthmapStrength = 2 };
+		state.Initialize();
+		Assert.Equal(0, state.GetPositions()[0].z);
 	}
 
 	[Fact]

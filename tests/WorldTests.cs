@@ -41,6 +41,7 @@ public class WorldTests : Play {
 		Input.acceleration = new Vector3(0.5f, 0, 0);
 		Engine.Run(5);
 		Assert.Equal(Quaternion.identity, Obj("pivot").transform.rotation);
+		Assert.Equal(new Vector3(0, 270, 0), Obj("flugzeug").transform.eulerAngles);
 		Tap("butUI5");
 		Engine.Run(20);
 		Assert.Equal(20, Obj("flugzeug").transform.localEulerAngles.z, 3);

@@ -137,10 +137,15 @@ public class ParticleState{
 	
 	public virtual void SetDepthmap(){
 		Color32[] depthmapColors = Playground.GetPixels(stateDepthmap);
+		Color32[] imageColors = Playground.GetPixels(stateTexture);
+		bool buildAlpha = Playground.reference && Playground.reference.buildZeroAlphaPixels;
 		float gray = 0;
+		int p = 0;
 		for(int i = 0; i < depthmapColors.Length; i++){
+			if (!buildAlpha && imageColors[i%imageColors.Length].a == 0)
+				continue;
 			gray = (depthmapColors[i].r + depthmapColors[i].g + depthmapColors[i].b ) /3;
-			position[i%position.Length].z -= gray * stateDepthmapStrength / 255;
+			position[p++%position.Length].z -= gray * stateDepthmapStrength / 255;
 		}
 	}
     
@@ -151,7 +156,7 @@ public class ParticleState{
     
     public virtual Vector3 GetPosition(int index){
 		index %= positionLength;
-        return ( position[index] + stateOffset ) * stateScale;
+        return position[index] * stateScale;
     }
     
     public virtual Vector3 GetNormal(int index){
@@ -185,7 +190,7 @@ public class ParticleState{
     
 	public virtual Vector3 GetParentedPosition(int thisPosition){
 		thisPosition %= positionLength;		
-		return stateTransform.TransformPoint((position [thisPosition] + stateOffset ) * stateScale);
+		return stateTransform.TransformPoint(position [thisPosition] * stateScale);
 	}
 	
 	public virtual ParticleState Clone(){

@@ -50,15 +50,15 @@ public class camrot : MonoBehaviour
 		} else
 		{
 			this.transform.rotation = Quaternion.identity;
-			Quaternion rotation = this.flugzeug.transform.rotation;
+			Vector3 rotation = this.flugzeug.transform.eulerAngles;
 			rotation.z = 0;
-			this.flugzeug.transform.rotation = rotation;
-			Quaternion rotation2 = this.flugzeug.transform.rotation;
+			this.flugzeug.transform.eulerAngles = rotation;
+			Vector3 rotation2 = this.flugzeug.transform.eulerAngles;
 			rotation2.x = 0;
-			this.flugzeug.transform.rotation = rotation2;
-			Quaternion rotation3 = this.flugzeug.transform.rotation;
+			this.flugzeug.transform.eulerAngles = rotation2;
+			Vector3 rotation3 = this.flugzeug.transform.eulerAngles;
 			rotation3.y = -90;
-			this.flugzeug.transform.rotation = rotation3;
+			this.flugzeug.transform.eulerAngles = rotation3;
 		}
 	}
 }

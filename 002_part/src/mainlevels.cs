@@ -635,6 +635,7 @@ public class mainlevels : MonoBehaviour {
 							if(GameDataExample.gameCOINS >= addb){
 								PlayerPrefs.SetInt( "l"+(i*20), 1);leveloffen[i-1]=1;
 								GameDataExample.gameCOINS-=addb;
+								PlayerPrefs.SetInt("coins",GameDataExample.gameCOINS);
 							}else{print("inappkauf");buyproducts(1);}
 						}}
 					stylex2.normal.textColor=Color.grey;

@@ -114,7 +114,7 @@ namespace UnityEngine {
 			set => localRotation = parent ? Quaternion.Inverse(parent.rotation) * value.normalized : value;
 		}
 		public Vector3 localEulerAngles { get => local.eulerAngles; set => local = Quaternion.Euler(value); }
-		public Vector3 eulerAngles => rotation.eulerAngles;
+		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 up => rotation * Vector3.up;
 		public int childCount => children.Count;
 		public Transform GetChild(int i) => children[i];
