@@ -11,16 +11,16 @@ public class bodenred : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerStay(UnityEngine.Collider other)
     {
-        if (System.Convert.ToBoolean(((UnityEngine.Component) other).gameObject.tag == "hindernis"))
+        if (other.gameObject.tag == "hindernis")
         {
-            Spiel.bodenalarmmat = ((UnityEngine.Object) ((UnityEngine.Component) other).renderer.sharedMaterial).name;
+            Spiel.bodenalarmmat = other.renderer.sharedMaterial.name;
             stay = true;
         }
     }
 
     public virtual void FixedUpdate()
     {
-        if (System.Convert.ToBoolean(stay))
+        if (stay)
         {
             coll = true;
             stay = false;

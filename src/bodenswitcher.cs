@@ -17,23 +17,23 @@ public class bodenswitcher : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerStay(UnityEngine.Collider other)
     {
-        if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) other).gameObject).name == ".collider"))
+        if (other.gameObject.name == ".collider")
         {
-            if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) this).gameObject).name == "b1"))
+            if (gameObject.name == "b1")
                 Spiel.BODENX1 = 5;
-            if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) this).gameObject).name == "b2"))
+            if (gameObject.name == "b2")
                 Spiel.BODENX1 = 3;
-            if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) this).gameObject).name == "b3"))
+            if (gameObject.name == "b3")
                 Spiel.BODENX1 = 2;
-            if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) this).gameObject).name == "b4"))
+            if (gameObject.name == "b4")
                 Spiel.BODENX1 = 1;
-            if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) this).gameObject).name == "b5"))
+            if (gameObject.name == "b5")
                 Spiel.BODENX1 = 4;
-            if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) this).gameObject).name == "b6"))
+            if (gameObject.name == "b6")
                 Spiel.BODENX1 = 6;
-            if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) this).gameObject).name == "b7"))
+            if (gameObject.name == "b7")
                 Spiel.BODENX1 = 7;
-            if (System.Convert.ToBoolean(((UnityEngine.Object) ((UnityEngine.Component) this).gameObject).name == "b8"))
+            if (gameObject.name == "b8")
                 Spiel.BODENX1 = 8;
         }
     }

@@ -81,14 +81,14 @@ public class jetupgrade : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        if (System.Convert.ToBoolean(Spiel.menu == "Play"))
+        if (Spiel.menu == "Play")
         {
-            if (System.Convert.ToBoolean(System.Convert.ToBoolean(Spiel.boostMODUS != 0) && UnityEngine.Input.GetMouseButton(0) && System.Convert.ToBoolean(!System.Convert.ToBoolean((double) UnityEngine.Time.timeScale <= 0.0))))
+            if (Spiel.boostMODUS != 0 && UnityEngine.Input.GetMouseButton(0) && UnityEngine.Time.timeScale > 0)
                 u5[Spiel.boosthelper-1].active = true;
             else
                 u5[Spiel.boosthelper-1].active = false;
         }
-        if (System.Convert.ToBoolean(isbetween(0, handlUP, Spiel.tiltUPGRADE)))
+        if (isbetween(0, handlUP, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 1;
             upgrade1.active = false;
@@ -101,7 +101,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade4b.active = false;
             allvisibleUPmat();
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP, handlUP * 2, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP, handlUP * 2, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 2;
             upgrade1.active = true;
@@ -114,7 +114,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade4b.active = false;
             allvisibleUPmat();
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 2, handlUP * 3, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 2, handlUP * 3, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 3;
             upgrade1.active = true;
@@ -127,13 +127,13 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade4b.active = false;
             allvisibleUPmat();
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 3, handlUP * 4, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 3, handlUP * 4, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 4;
             allvisibleUP();
             allvisibleUPmat();
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 4, handlUP * 5, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 4, handlUP * 5, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 5;
             allvisibleUP();
@@ -146,7 +146,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM1;
             upgrade4b.renderer.sharedMaterial = upgradeM1;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 5, handlUP * 6, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 5, handlUP * 6, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 6;
             allvisibleUP();
@@ -159,7 +159,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM2;
             upgrade4b.renderer.sharedMaterial = upgradeM1;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 6, handlUP * 7, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 6, handlUP * 7, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 7;
             allvisibleUP();
@@ -172,7 +172,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM2;
             upgrade4b.renderer.sharedMaterial = upgradeM2;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 7, handlUP * 8, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 7, handlUP * 8, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 8;
             allvisibleUP();
@@ -185,7 +185,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM2;
             upgrade4b.renderer.sharedMaterial = upgradeM2;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 8, handlUP * 9, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 8, handlUP * 9, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 9;
             allvisibleUP();
@@ -198,7 +198,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM3;
             upgrade4b.renderer.sharedMaterial = upgradeM2;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 9, handlUP * 10, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 9, handlUP * 10, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 10;
             allvisibleUP();
@@ -211,7 +211,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM3;
             upgrade4b.renderer.sharedMaterial = upgradeM3;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 10, handlUP * 11, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 10, handlUP * 11, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 11;
             allvisibleUP();
@@ -224,7 +224,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM3;
             upgrade4b.renderer.sharedMaterial = upgradeM3;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 11, handlUP * 12, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 11, handlUP * 12, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 12;
             allvisibleUP();
@@ -237,7 +237,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM4;
             upgrade4b.renderer.sharedMaterial = upgradeM3;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 12, handlUP * 13, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 12, handlUP * 13, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 13;
             allvisibleUP();
@@ -250,7 +250,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM4;
             upgrade4b.renderer.sharedMaterial = upgradeM4;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 13, handlUP * 14, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 13, handlUP * 14, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 14;
             allvisibleUP();
@@ -263,7 +263,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM4;
             upgrade4b.renderer.sharedMaterial = upgradeM4;
         }
-        if (System.Convert.ToBoolean(isbetween(handlUP * 14, handlUP * 15, Spiel.tiltUPGRADE)))
+        if (isbetween(handlUP * 14, handlUP * 15, Spiel.tiltUPGRADE))
         {
             Spiel.tilthelper = 15;
             allvisibleUP();
@@ -276,9 +276,9 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             upgrade3b.renderer.sharedMaterial = upgradeM5;
             upgrade4b.renderer.sharedMaterial = upgradeM5;
         }
-        if (System.Convert.ToBoolean(System.Convert.ToBoolean(System.Convert.ToBoolean(Spiel.menu == string.Empty) || System.Convert.ToBoolean(System.Convert.ToBoolean(Spiel.menu == "Play") && System.Convert.ToBoolean(Spiel.boostMODUS == 1)))))
+        if (Spiel.menu == string.Empty || (Spiel.menu == "Play" && Spiel.boostMODUS == 1))
         {
-            if (System.Convert.ToBoolean(isbetween(0, boostUP, Spiel.boostUPGRADE)))
+            if (isbetween(0, boostUP, Spiel.boostUPGRADE))
             {
                 u5[0].active = true;
                 u5[1].active = false;
@@ -286,12 +286,12 @@ public class jetupgrade : UnityEngine.MonoBehaviour
                 u5[3].active = false;
                 u5[4].active = false;
                 Spiel.boosthelper = 1;
-                ((UnityEngine.Component) tunnelparticles[0]).active = true;
-                ((UnityEngine.Component) tunnelparticles[1]).active = false;
-                ((UnityEngine.Component) tunnelparticles[2]).active = false;
-                ((UnityEngine.Component) tunnelparticles[3]).active = false;
+                tunnelparticles[0].active = true;
+                tunnelparticles[1].active = false;
+                tunnelparticles[2].active = false;
+                tunnelparticles[3].active = false;
             }
-            if (System.Convert.ToBoolean(isbetween(boostUP, boostUP * 2, Spiel.boostUPGRADE)))
+            if (isbetween(boostUP, boostUP * 2, Spiel.boostUPGRADE))
             {
                 u5[0].active = false;
                 u5[1].active = true;
@@ -299,12 +299,12 @@ public class jetupgrade : UnityEngine.MonoBehaviour
                 u5[3].active = false;
                 u5[4].active = false;
                 Spiel.boosthelper = 2;
-                ((UnityEngine.Component) tunnelparticles[0]).active = false;
-                ((UnityEngine.Component) tunnelparticles[1]).active = true;
-                ((UnityEngine.Component) tunnelparticles[2]).active = false;
-                ((UnityEngine.Component) tunnelparticles[3]).active = false;
+                tunnelparticles[0].active = false;
+                tunnelparticles[1].active = true;
+                tunnelparticles[2].active = false;
+                tunnelparticles[3].active = false;
             }
-            if (System.Convert.ToBoolean(isbetween(boostUP * 2, boostUP * 3, Spiel.boostUPGRADE)))
+            if (isbetween(boostUP * 2, boostUP * 3, Spiel.boostUPGRADE))
             {
                 u5[0].active = false;
                 u5[1].active = false;
@@ -312,12 +312,12 @@ public class jetupgrade : UnityEngine.MonoBehaviour
                 u5[3].active = false;
                 u5[4].active = false;
                 Spiel.boosthelper = 3;
-                ((UnityEngine.Component) tunnelparticles[0]).active = false;
-                ((UnityEngine.Component) tunnelparticles[1]).active = false;
-                ((UnityEngine.Component) tunnelparticles[2]).active = true;
-                ((UnityEngine.Component) tunnelparticles[3]).active = false;
+                tunnelparticles[0].active = false;
+                tunnelparticles[1].active = false;
+                tunnelparticles[2].active = true;
+                tunnelparticles[3].active = false;
             }
-            if (System.Convert.ToBoolean(isbetween(boostUP * 3, boostUP * 4, Spiel.boostUPGRADE)))
+            if (isbetween(boostUP * 3, boostUP * 4, Spiel.boostUPGRADE))
             {
                 u5[0].active = false;
                 u5[1].active = false;
@@ -325,12 +325,12 @@ public class jetupgrade : UnityEngine.MonoBehaviour
                 u5[3].active = true;
                 u5[4].active = false;
                 Spiel.boosthelper = 4;
-                ((UnityEngine.Component) tunnelparticles[0]).active = true;
-                ((UnityEngine.Component) tunnelparticles[1]).active = false;
-                ((UnityEngine.Component) tunnelparticles[2]).active = false;
-                ((UnityEngine.Component) tunnelparticles[3]).active = false;
+                tunnelparticles[0].active = true;
+                tunnelparticles[1].active = false;
+                tunnelparticles[2].active = false;
+                tunnelparticles[3].active = false;
             }
-            if (System.Convert.ToBoolean(isbetween(boostUP * 4, boostUP * 5, Spiel.boostUPGRADE)))
+            if (isbetween(boostUP * 4, boostUP * 5, Spiel.boostUPGRADE))
             {
                 u5[0].active = false;
                 u5[1].active = false;
@@ -338,18 +338,18 @@ public class jetupgrade : UnityEngine.MonoBehaviour
                 u5[3].active = false;
                 u5[4].active = true;
                 Spiel.boosthelper = 5;
-                ((UnityEngine.Component) tunnelparticles[0]).active = false;
-                ((UnityEngine.Component) tunnelparticles[1]).active = false;
-                ((UnityEngine.Component) tunnelparticles[2]).active = false;
-                ((UnityEngine.Component) tunnelparticles[3]).active = true;
+                tunnelparticles[0].active = false;
+                tunnelparticles[1].active = false;
+                tunnelparticles[2].active = false;
+                tunnelparticles[3].active = true;
             }
         }
         else
         {
-            ((UnityEngine.Component) tunnelparticles[0]).active = false;
-            ((UnityEngine.Component) tunnelparticles[1]).active = false;
-            ((UnityEngine.Component) tunnelparticles[2]).active = false;
-            ((UnityEngine.Component) tunnelparticles[3]).active = false;
+            tunnelparticles[0].active = false;
+            tunnelparticles[1].active = false;
+            tunnelparticles[2].active = false;
+            tunnelparticles[3].active = false;
         }
     }
 
