@@ -18,7 +18,7 @@ public class ManipulatorObject{
 		if(shape == MANIPULATORSHAPE.Box){
 			return bounds.Contains( transform.InverseTransformPoint( position ) );
 		}else{
-			return Vector3.Distance( position, transform.position ) < size ? true : false;
+			return Vector3.Distance( position, transform.position ) < size;
 		}
 	}
 	

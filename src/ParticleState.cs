@@ -72,8 +72,8 @@ public class ParticleState{
 				yPixel ++;
 		}
 		
-		color = tmpColors.ToArray() as Color32[];
-		position = tmpPs.ToArray() as Vector3[];
+		color = tmpColors.ToArray();
+		position = tmpPs.ToArray();
 		
 		tmpColors = null;
 		tmpPs = null;

@@ -86,6 +86,5 @@ public class Planex : MonoBehaviour
 			localPosition4.y = 1.75f;
 			this.transform.localPosition = localPosition4;
 		}
-		return;
 	}
 }

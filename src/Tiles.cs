@@ -16,51 +16,46 @@ public class Tiles {
 	public float z_neustartpunkt = -38;
 	public int landschaftswechsel;
 	public virtual void abschnitte_z_bewegung () {
-		GameObject a;
 		float b;
-		foreach (object abschnitt in abschnittsliste) {
-			a = (GameObject)abschnitt;
+		foreach (GameObject abschnitt in abschnittsliste) {
 			b = geschwindigkeit * 0.04f;
-			if (a.transform.position.z > z_neustartpunkt) {
-				Vector3 position = a.transform.position;
-				position.z = a.transform.position.z - b;
-				a.transform.position = position;
+			if (abschnitt.transform.position.z > z_neustartpunkt) {
+				Vector3 position = abschnitt.transform.position;
+				position.z = abschnitt.transform.position.z - b;
+				abschnitt.transform.position = position;
 			} else {
-				pos = a.transform.position.z;
+				pos = abschnitt.transform.position.z;
 				if (pos > letztepos) {
-					pos = a.transform.position.z;
+					pos = abschnitt.transform.position.z;
 				} else {
 					pos = letztepos;
 				}
 				i++;
 				if ((i % (anzahlabschnitte - 1)) == 1) {
-					Vector3 position = a.transform.position;
-					position.z = (pos + a.renderer.bounds.size.z) - b;
-					a.transform.position = position;
+					Vector3 position = abschnitt.transform.position;
+					position.z = (pos + abschnitt.renderer.bounds.size.z) - b;
+					abschnitt.transform.position = position;
 				} else {
-					Vector3 position = a.transform.position;
-					position.z = pos + a.renderer.bounds.size.z;
-					a.transform.position = position;
+					Vector3 position = abschnitt.transform.position;
+					position.z = pos + abschnitt.renderer.bounds.size.z;
+					abschnitt.transform.position = position;
 				}
 				if (0 < landschaftswechsel) {
-					landschaftswechsel_xachse(a, landschaftswechsel);
+					landschaftswechsel_xachse(abschnitt, landschaftswechsel);
 				}
 			}
-			letztepos = a.transform.position.z;
+			letztepos = abschnitt.transform.position.z;
 		}
 	}
 	
-	private void landschaftswechsel_xachse (GameObject obj, object anzahl) {
+	private void landschaftswechsel_xachse (GameObject obj, int anzahl) {
 		int b;
-		int c;
 		randomhindernis d;
-		b = Random.Range(0, (int)anzahl);
+		b = Random.Range(0, anzahl);
 		Spiel.rndnummultip = b;
-		c = b * -200;
 		Vector3 position = obj.transform.position;
-		position.x = c;
+		position.x = b * -200;
 		obj.transform.position = position;
-		d = null;
 		d = (obj.GetComponent("randomhindernis") as randomhindernis);
 		d.rnd();
 	}

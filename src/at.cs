@@ -30,7 +30,7 @@ public class at : MonoBehaviour
 
 	public virtual IEnumerator LerpCube()
 	{
-		this.randomPosition = new Vector3(UnityEngine.Random.Range(-50, -58), (float)UnityEngine.Random.Range(4, -4));
+		this.randomPosition = new Vector3(UnityEngine.Random.Range(-50, -58), UnityEngine.Random.Range(4, -4));
 		this.waiting = true;
 		yield return new WaitForSeconds(this.moveDelay);
 		this.waiting = false;

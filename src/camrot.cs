@@ -29,8 +29,7 @@ public class camrot : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		float tilt = -Input.acceleration.x;
-		float neigung = tilt;
+		float neigung = -Input.acceleration.x;
 		if (Spiel.menu != string.Empty && Spiel.menu != "buy" && Spiel.menu != "level")
 		{
 			this.rr = Mathf.Lerp(this.rr, -neigung * 50f, 0.8f);

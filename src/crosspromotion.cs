@@ -26,8 +26,6 @@ public class crosspromotion : MonoBehaviour {
 	private string[] info;
 
 	IEnumerator Start() {
-		bool achtung = true;
-		
 		var epochStart = new System.DateTime(1970, 1, 1, 8, 0, 0, System.DateTimeKind.Utc);
 		double timestamp = (System.DateTime.UtcNow - epochStart).TotalSeconds;
 		
@@ -44,7 +42,7 @@ public class crosspromotion : MonoBehaviour {
 			PlayerPrefs.SetInt("clasttimestamp",(int)timestamp);
 			WWW www = new WWW(url);
 			yield return www;
-			data = www.text.ToString();
+			data = www.text;
 			info = data.Split(","[0]);
 			PlayerPrefs.SetInt("cmintime", int.Parse(info[3]));
 		}else{
@@ -68,7 +66,7 @@ public class crosspromotion : MonoBehaviour {
 		if(appstorelink.Contains(prodname))
 			show=false;
 		else
-			if(show==achtung){
+			if(show){
 				WWW Pimage = new WWW(info[2]);
 				yield return Pimage;
 				loaded = 1;
@@ -84,8 +82,7 @@ public class crosspromotion : MonoBehaviour {
 
 
 	void OnGUI () {
-		bool achtung = true;
-		if(loaded == 1 && show==achtung)
+		if(loaded == 1 && show)
 			screen();
 	}
 	void screen () {

@@ -47,12 +47,7 @@ public class jetupgrade : UnityEngine.MonoBehaviour
 
     public virtual bool isbetween(int a, int b, int input)
     {
-        bool result;
-        if (input >= a && input < b)
-            result = true;
-        else
-            result = false;
-        return result;
+        return input >= a && input < b;
     }
 
     public virtual void allvisibleUP()

@@ -333,9 +333,8 @@ public class mainlevels : MonoBehaviour {
 			GUI.color=new Color(1,1,1,1);
 			stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.02f);
 
-			int checksum=Spiel.tilthelper;
-			GUI.Label(new Rect(0, scrh1*0.5f, scr1, scrh1),Spiel.LANG_steuerung+" "+checksum, stylex2);
-			int next=Mathf.RoundToInt(Spiel.tiltUPGRADE);
+			GUI.Label(new Rect(0, scrh1*0.5f, scr1, scrh1),Spiel.LANG_steuerung+" "+Spiel.tilthelper, stylex2);
+			int next=Spiel.tiltUPGRADE;
 			if(Spiel.tiltUPGRADE<20)next=2;
 			ladebalk(new Vector2(scr1*0.15f, scrh1), new Vector2(scr1*0.7f, scrh1), Spiel.tiltUPGRADE%20*0.05f+1-plusvisible1, progressBarFullw, progressBarEmptyw,1);
 			if(Spiel.tilthelper<15){
@@ -384,9 +383,8 @@ public class mainlevels : MonoBehaviour {
 
 			stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.02f);
 
-			int yz=Spiel.boosthelper;
-			GUI.Label(new Rect(0, scrh1*3.5f, scr1, scrh1), "Boost "+yz , stylex2);
-			int next2=Mathf.RoundToInt(Spiel.boostUPGRADE)*2;
+			GUI.Label(new Rect(0, scrh1*3.5f, scr1, scrh1), "Boost "+Spiel.boosthelper , stylex2);
+			int next2=Spiel.boostUPGRADE*2;
 			ladebalk(new Vector2(scr1*0.15f, scrh1*4), new Vector2(scr1*0.7f, scrh1), ((float)Spiel.boostUPGRADE)%30/30+1-plusvisible2, progressBarFullw, progressBarEmptyw,1);
 			if(Spiel.boosthelper<5){
 				GUI.skin.button.normal.background = button5;
@@ -862,15 +860,11 @@ public class mainlevels : MonoBehaviour {
 				GUI.Label(new Rect(Screen.width*0, Screen.height *0.2f, Screen.width, scrh1),Spiel.LANG_levelverloren, stylex2);
 			}
 
-			int cgg=0;
-			int rzj=3-cgg;
-			int xc=maximumcontinue-cgg;
-			string df = " ("+xc+"/"+rzj+")";
-			if(maximumcontinue>cgg){
+			string df = " ("+maximumcontinue+"/3)";
+			if(maximumcontinue>0){
 
 				stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.06f);
-				float abke;
-				abke=0.4f;
+				float abke=0.4f;
 				if(inits>15)abke=continuefor500RND;
 				if( continuefor500==0 && inits%2==1 && abke<0.5f)GUI.Label(new Rect(Screen.width*0, Screen.height *0.45f, Screen.width, scrh1), Spiel.LANG_kostenlosweiterspieln, stylex2);
 				else{

@@ -36,7 +36,7 @@ public class rollingworld : MonoBehaviour
 				if (Spiel.levelSPIEL == 0) Spiel.extrabodeFARBE = 0;
 				else
 				{
-					levelSPIEL = Mathf.RoundToInt((float)(Spiel.levelSPIEL2 / 20)) + 1;
+					levelSPIEL = Mathf.RoundToInt(Spiel.levelSPIEL2 / 20) + 1;
 					if (levelSPIEL > 6) levelSPIEL = UnityEngine.Random.Range(1, 8);
 					if (UnityEngine.Random.Range(0, 100) < 70)
 						Spiel.extrabodeFARBE = levelSPIEL;
@@ -66,6 +66,5 @@ public class rollingworld : MonoBehaviour
 			if (material.name == "Curvedblackwhite") material.SetFloat("_Blend", to);
 			if (material.name == "plus") material.SetFloat("_Blend", from);
 		}
-		return;
 	}
 }
