@@ -335,8 +335,8 @@ public class mainlevels : MonoBehaviour {
 
 			GUI.Label(new Rect(0, scrh1*0.5f, scr1, scrh1),Spiel.LANG_steuerung+" "+Spiel.tilthelper, stylex2);
 			int next=Spiel.tiltUPGRADE;
-			if(Spiel.tiltUPGRADE<20)next=2;
-			ladebalk(new Vector2(scr1*0.15f, scrh1), new Vector2(scr1*0.7f, scrh1), Spiel.tiltUPGRADE%20*0.05f+1-plusvisible1, progressBarFullw, progressBarEmptyw,1);
+			if(Spiel.tiltUPGRADE<handlUP)next=2;
+			ladebalk(new Vector2(scr1*0.15f, scrh1), new Vector2(scr1*0.7f, scrh1), Spiel.tiltUPGRADE%handlUP*0.05f+1-plusvisible1, progressBarFullw, progressBarEmptyw,1);
 			if(Spiel.tilthelper<15){
 				GUI.skin.button.normal.background = button5;
 				GUI.skin.button.hover.background = button4;
@@ -344,7 +344,7 @@ public class mainlevels : MonoBehaviour {
 				if (GUI.Button (new Rect (scr1*0.9f,scrh1*1, scrh1, scrh1), "")) {
 					Spiel.tiltUPGRADE=Spiel.tilthelper*handlUP;
 					audio.PlayOneShot(click, 1);
-					if(isbetween(Spiel.tilthelper*20,Spiel.tilthelper*20+20,PlayerPrefs.GetInt("tilt")))
+					if(isbetween(Spiel.tilthelper*handlUP,Spiel.tilthelper*handlUP+handlUP,PlayerPrefs.GetInt("tilt")))
 					{Spiel.tiltUPGRADE=PlayerPrefs.GetInt("tilt");
 						plusvisible1=1;}else plusvisible1=0;
 				}}
@@ -356,7 +356,7 @@ public class mainlevels : MonoBehaviour {
 				if (GUI.Button (new Rect (scr1*0.9f,scrh1*2.1f, scrh1, scrh1), "")) {
 					Spiel.tiltUPGRADE=(Spiel.tilthelper-2)*handlUP;
 					audio.PlayOneShot(click, 1);
-					if(isbetween((Spiel.tilthelper-2)*20,(Spiel.tilthelper-2)*20+20,PlayerPrefs.GetInt("tilt")))
+					if(isbetween((Spiel.tilthelper-2)*handlUP,(Spiel.tilthelper-2)*handlUP+handlUP,PlayerPrefs.GetInt("tilt")))
 					{Spiel.tiltUPGRADE=PlayerPrefs.GetInt("tilt");plusvisible1=1;}else plusvisible1=0;}
 			}
 
@@ -385,7 +385,7 @@ public class mainlevels : MonoBehaviour {
 
 			GUI.Label(new Rect(0, scrh1*3.5f, scr1, scrh1), "Boost "+Spiel.boosthelper , stylex2);
 			int next2=Spiel.boostUPGRADE*2;
-			ladebalk(new Vector2(scr1*0.15f, scrh1*4), new Vector2(scr1*0.7f, scrh1), ((float)Spiel.boostUPGRADE)%30/30+1-plusvisible2, progressBarFullw, progressBarEmptyw,1);
+			ladebalk(new Vector2(scr1*0.15f, scrh1*4), new Vector2(scr1*0.7f, scrh1), ((float)Spiel.boostUPGRADE)%boostUP/boostUP+1-plusvisible2, progressBarFullw, progressBarEmptyw,1);
 			if(Spiel.boosthelper<5){
 				GUI.skin.button.normal.background = button5;
 				GUI.skin.button.hover.background = button4;
@@ -393,7 +393,7 @@ public class mainlevels : MonoBehaviour {
 				if (GUI.Button (new Rect (scr1*0.9f,scrh1*4, scrh1, scrh1), "")) {
 					Spiel.boostUPGRADE=Spiel.boosthelper*boostUP;
 					audio.PlayOneShot(click, 1);
-					if(isbetween(Spiel.boosthelper*30,Spiel.boosthelper*30+30,PlayerPrefs.GetInt("boost")))
+					if(isbetween(Spiel.boosthelper*boostUP,Spiel.boosthelper*boostUP+boostUP,PlayerPrefs.GetInt("boost")))
 					{Spiel.boostUPGRADE=PlayerPrefs.GetInt("boost");plusvisible2=1;}else plusvisible2=0;}
 			}
 
@@ -404,7 +404,7 @@ public class mainlevels : MonoBehaviour {
 				if (GUI.Button (new Rect (scr1*0.9f,scrh1*5.1f, scrh1, scrh1), "")) {
 					Spiel.boostUPGRADE=(Spiel.boosthelper-2)*boostUP;
 					audio.PlayOneShot(click, 1);
-					if(isbetween((Spiel.boosthelper-2)*30,(Spiel.boosthelper-2)*30+30,PlayerPrefs.GetInt("boost")))
+					if(isbetween((Spiel.boosthelper-2)*boostUP,(Spiel.boosthelper-2)*boostUP+boostUP,PlayerPrefs.GetInt("boost")))
 					{Spiel.boostUPGRADE=PlayerPrefs.GetInt("boost");plusvisible2=1;}else plusvisible2=0;}
 			}
 			if(Spiel.boostUPGRADE<149){
