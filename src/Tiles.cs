@@ -16,12 +16,12 @@ public class Tiles {
 	public float z_neustartpunkt = -38;
 	public int landschaftswechsel;
 	public virtual void abschnitte_z_bewegung () {
-		float b;
+		float schritt;
 		foreach (GameObject abschnitt in abschnittsliste) {
-			b = geschwindigkeit * 0.04f;
+			schritt = geschwindigkeit * 0.04f;
 			if (abschnitt.transform.position.z > z_neustartpunkt) {
 				Vector3 position = abschnitt.transform.position;
-				position.z = abschnitt.transform.position.z - b;
+				position.z = abschnitt.transform.position.z - schritt;
 				abschnitt.transform.position = position;
 			} else {
 				pos = abschnitt.transform.position.z;
@@ -33,7 +33,7 @@ public class Tiles {
 				i++;
 				if ((i % (anzahlabschnitte - 1)) == 1) {
 					Vector3 position = abschnitt.transform.position;
-					position.z = (pos + abschnitt.renderer.bounds.size.z) - b;
+					position.z = (pos + abschnitt.renderer.bounds.size.z) - schritt;
 					abschnitt.transform.position = position;
 				} else {
 					Vector3 position = abschnitt.transform.position;
@@ -49,14 +49,14 @@ public class Tiles {
 	}
 	
 	private void landschaftswechsel_xachse (GameObject obj, int anzahl) {
-		int b;
-		randomhindernis d;
-		b = Random.Range(0, anzahl);
-		Spiel.rndnummultip = b;
+		int seite;
+		randomhindernis hindernisse;
+		seite = Random.Range(0, anzahl);
+		Spiel.rndnummultip = seite;
 		Vector3 position = obj.transform.position;
-		position.x = b * -200;
+		position.x = seite * -200;
 		obj.transform.position = position;
-		d = (obj.GetComponent("randomhindernis") as randomhindernis);
-		d.rnd();
+		hindernisse = (obj.GetComponent("randomhindernis") as randomhindernis);
+		hindernisse.rnd();
 	}
 }

@@ -41,8 +41,8 @@ public class crash : UnityEngine.MonoBehaviour
             audio.PlayOneShot(explosion, 1f);
             flugzeug.active = false;
             transform.collider.enabled = false;
-            UnityEngine.GameObject instanceBullet = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(exp, new UnityEngine.Vector3(transform.position.x, transform.position.y + 0.1f, transform.position.z), UnityEngine.Quaternion.identity);
-            UnityEngine.Object.Destroy(instanceBullet, 4);
+            UnityEngine.GameObject explosionInstance = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(exp, new UnityEngine.Vector3(transform.position.x, transform.position.y + 0.1f, transform.position.z), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Destroy(explosionInstance, 4);
             yield return new UnityEngine.WaitForSeconds(0.5f);
             int i = 1;
             while (i < 6)

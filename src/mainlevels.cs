@@ -311,7 +311,7 @@ public class mainlevels : MonoBehaviour {
 			boostnextActionTime += boostnextwarte;
 			if(Camera.main && Camera.main.fieldOfView>90){boosttmr++;}
 		}
-		float nightmare = 1-boosttmr*0.05f;
+		float boostrest = 1-boosttmr*0.05f;
 
 		if(Spiel.menu!="")blackfeder=0;
 
@@ -535,16 +535,16 @@ public class mainlevels : MonoBehaviour {
 				if(i==0)preis="$0.99";
 				if(i==1)preis="$2.99";
 				if(i==2)preis="$8.99";
-				string mii=null;
-				if(i==0)mii="+20000";
-				if(i==1)mii="+150000";
-				if(i==2)mii="+9999999";
+				string menge=null;
+				if(i==0)menge="+20000";
+				if(i==1)menge="+150000";
+				if(i==2)menge="+9999999";
 				stylex2.normal.textColor=new Color(1,0.5f,0);
 				stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.03f);
 				GUI.Label(new Rect(Screen.width/3*i+Screen.width/10.3f, scrh1*6.1f, scr1*0.7f-scr1*0.15f, scrh1), preis, stylex2);
 				stylex2.normal.textColor=Color.white;
 				stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.04f);
-				GUI.Label(new Rect(Screen.width/3*i+Screen.width/10.3f, scrh1*3.5f, scr1*0.7f-scr1*0.15f, scrh1), mii, stylex2);
+				GUI.Label(new Rect(Screen.width/3*i+Screen.width/10.3f, scrh1*3.5f, scr1*0.7f-scr1*0.15f, scrh1), menge, stylex2);
 				GUI.skin.button.normal.background = butUI[7];
 				GUI.skin.button.hover.background = butUI[8];
 				GUI.skin.button.active.background = butUI[8];
@@ -584,23 +584,23 @@ public class mainlevels : MonoBehaviour {
 
 			for (int i=1;i<=9;i++){
 
-				int augenf = i%3;if(augenf==0)augenf=3;
+				int zeile = i%3;if(zeile==0)zeile=3;
 
-				float abspos1=2.3f*augenf;
-				int augen=1;
-				if(i>=1 && i<=3)augen=(int)(Screen.width*0.04f);
-				if(i>=4 && i<=6)augen=(int)(Screen.width*0.37f);
-				if(i>=7 && i<=9)augen=(int)(Screen.width*0.7f);
-				float harry_progress =(Spiel.levelSPIEL2-(i-1)*20)*0.05f;
+				float abspos1=2.3f*zeile;
+				int spaltex=1;
+				if(i>=1 && i<=3)spaltex=(int)(Screen.width*0.04f);
+				if(i>=4 && i<=6)spaltex=(int)(Screen.width*0.37f);
+				if(i>=7 && i<=9)spaltex=(int)(Screen.width*0.7f);
+				float levelprogress =(Spiel.levelSPIEL2-(i-1)*20)*0.05f;
 				float alfa=1;if(leveloffen[i-1]==1)alfa=1;else alfa=0.3f;
-				ladebalk(new Vector2(augen, scrh1*abspos1), new Vector2(scr1*0.7f, scrh1), harry_progress, progressBarFullw, progressBarEmptyw,alfa);
+				ladebalk(new Vector2(spaltex, scrh1*abspos1), new Vector2(scr1*0.7f, scrh1), levelprogress, progressBarFullw, progressBarEmptyw,alfa);
 				stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.02f);
 				if(leveloffen[i-1]==1){
 					GUI.skin.button.normal.background = button8;
 					GUI.skin.button.hover.background = button9;
 					GUI.skin.button.active.background = button9;
 					if(Spiel.levelSPIEL2<=i*20){
-						if (GUI.Button (new Rect (augen+scr1*0.75f, scrh1*1*abspos1, scrh1, scrh1), "")) {
+						if (GUI.Button (new Rect (spaltex+scr1*0.75f, scrh1*1*abspos1, scrh1, scrh1), "")) {
 							audio.PlayOneShot(click, 1);
 							Spiel.levelSPIEL=Spiel.levelSPIEL2;
 							Spiel.extrabodeFARBE=0;
@@ -609,15 +609,15 @@ public class mainlevels : MonoBehaviour {
 						}
 
 						GUI.color=new Color(1,1,1,alfa);
-						float abcty=((float)(Spiel.levelSPIEL2%20)/20)*100;
-						if(abcty==0)abcty=100;
-						GUI.Label(new Rect(augen-scr1*0.15f, scrh1*(abspos1-0.5f), scr1, scrh1), ""+abcty+"%", stylex2);
+						float prozent=((float)(Spiel.levelSPIEL2%20)/20)*100;
+						if(prozent==0)prozent=100;
+						GUI.Label(new Rect(spaltex-scr1*0.15f, scrh1*(abspos1-0.5f), scr1, scrh1), ""+prozent+"%", stylex2);
 						GUI.color=new Color(1,1,1,1);
 					}else{
 						GUI.skin.button.normal.background = butUI[14];
 						GUI.skin.button.hover.background = butUI[14];
 						GUI.skin.button.active.background = butUI[14];
-						GUI.Button (new Rect (augen+scr1*0.75f, scrh1*1*abspos1, scrh1, scrh1), "");
+						GUI.Button (new Rect (spaltex+scr1*0.75f, scrh1*1*abspos1, scrh1, scrh1), "");
 					}
 
 				}else{
@@ -625,19 +625,19 @@ public class mainlevels : MonoBehaviour {
 					GUI.skin.button.hover.background = butUI[21];
 					GUI.skin.button.active.background = butUI[21];
 					int fixcost=1000;if(resetlevelsnocost==1)fixcost=0;
-					int addb=i*fixcost;
+					int kosten=i*fixcost;
 					if(Spiel.levelSPIEL2==1+(i-1)*20)
-					{if(i==1 && fixcost!=0)addb=10;
-						if (GUI.Button (new Rect (augen+scr1*0.75f, scrh1*1*abspos1, scrh1, scrh1), "")) {
+					{if(i==1 && fixcost!=0)kosten=10;
+						if (GUI.Button (new Rect (spaltex+scr1*0.75f, scrh1*1*abspos1, scrh1, scrh1), "")) {
 							audio.PlayOneShot(click, 1);
-							if(GameDataExample.gameCOINS >= addb){
+							if(GameDataExample.gameCOINS >= kosten){
 								PlayerPrefs.SetInt( "l"+(i*20), 1);leveloffen[i-1]=1;
-								GameDataExample.gameCOINS-=addb;
+								GameDataExample.gameCOINS-=kosten;
 								PlayerPrefs.SetInt("coins",GameDataExample.gameCOINS);
 							}else{print("inappkauf");buyproducts(1);}
 						}}
 					stylex2.normal.textColor=Color.grey;
-					GUI.Label(new Rect(augen+scr1*0.05f,  scrh1*(abspos1+0.3f), scr1*0.7f-scr1*0.15f, scrh1), Spiel.LANG_kostet+" +"+addb+"", stylex2);
+					GUI.Label(new Rect(spaltex+scr1*0.05f,  scrh1*(abspos1+0.3f), scr1*0.7f-scr1*0.15f, scrh1), Spiel.LANG_kostet+" +"+kosten+"", stylex2);
 					stylex2.normal.textColor=Color.white;
 				}
 			}
@@ -711,13 +711,13 @@ public class mainlevels : MonoBehaviour {
 				GUI.Label(new Rect(Screen.width*0.8f, Screen.height *0.155f, Screen.width*0.2f, Screen.height *0.05f),"+"+GameDataExample.gameCOINS, menubackground);
 				GUI.color=new Color(1,1,1,1);
 			}else{
-				int bb=Spiel.levelSPIEL2%20*30;
-				if(bb<120)bb=120;
+				int zielpunkte=Spiel.levelSPIEL2%20*30;
+				if(zielpunkte<120)zielpunkte=120;
 				GUI.color=new Color(1,1,1,0.5f);
 				GUI.Label(new Rect(Screen.width*0, Screen.height*0  , Screen.width, Screen.height*0.03f), "", menubackground);
 				GUI.color=new Color(1,1,1,0.8f);
-				GUI.Label(new Rect(Screen.width*0, Screen.height*0, Screen.width*((float)tmr/bb), Screen.height*0.03f), "", punktebg);
-				if((float)tmr/bb>=1){
+				GUI.Label(new Rect(Screen.width*0, Screen.height*0, Screen.width*((float)tmr/zielpunkte), Screen.height*0.03f), "", punktebg);
+				if((float)tmr/zielpunkte>=1){
 					PlayerPrefs.SetInt("coins",GameDataExample.gameCOINS);PlayerPrefs.SetInt("lvlgewonnen",Spiel.levelSPIEL2+1);
 					Spiel.levelSPIEL2+=1; print(Spiel.levelSPIEL2);
 					Spiel.menu="level"; adsshow("show");
@@ -754,7 +754,7 @@ public class mainlevels : MonoBehaviour {
 					audio.PlayOneShot(click, 1);
 				}
 			}else{
-				if(nightmare>0.1f){
+				if(boostrest>0.1f){
 					GUI.skin.button.normal.background = butUI[13];
 					GUI.skin.button.hover.background = butUI[13];
 					GUI.skin.button.active.background = butUI[13];
@@ -767,17 +767,17 @@ public class mainlevels : MonoBehaviour {
 					GUI.Button (new Rect (Screen.width*0.85f, Screen.height *0.8f, scrh1*1.6f, scrh1*1.5f), "");
 				}
 
-				if(Input.GetMouseButton(0) && Input.mousePosition.x>Screen.width*0.7f && Input.mousePosition.y<(Screen.height*0.2f) && tmr>5&& nightmare>0.1f){
-					if(Camera.main.fieldOfView<120 && nightmare>=0)Camera.main.fieldOfView = Mathf.Lerp (Camera.main.fieldOfView, 110, 1.3f * Time.deltaTime);
-					if(nightmare<0.07f)nightmare=0;
-					ladebalk(new Vector2(Screen.width*0, Screen.height * 0.97f), new Vector2(Screen.width*1, Screen.height*0.03f), nightmare, progressBarFullw, progressBarFullred,0.6f);
+				if(Input.GetMouseButton(0) && Input.mousePosition.x>Screen.width*0.7f && Input.mousePosition.y<(Screen.height*0.2f) && tmr>5&& boostrest>0.1f){
+					if(Camera.main.fieldOfView<120 && boostrest>=0)Camera.main.fieldOfView = Mathf.Lerp (Camera.main.fieldOfView, 110, 1.3f * Time.deltaTime);
+					if(boostrest<0.07f)boostrest=0;
+					ladebalk(new Vector2(Screen.width*0, Screen.height * 0.97f), new Vector2(Screen.width*1, Screen.height*0.03f), boostrest, progressBarFullw, progressBarFullred,0.6f);
 				}else{
-					if(nightmare<0.05f)nightmare=0;
-					ladebalk(new Vector2(Screen.width*0, Screen.height * 0.97f), new Vector2(Screen.width*1, Screen.height*0.03f), nightmare, progressBarFullw, progressBarFullred,0.3f);
+					if(boostrest<0.05f)boostrest=0;
+					ladebalk(new Vector2(Screen.width*0, Screen.height * 0.97f), new Vector2(Screen.width*1, Screen.height*0.03f), boostrest, progressBarFullw, progressBarFullred,0.3f);
 					if(Camera.main.fieldOfView>90)Camera.main.fieldOfView = Camera.main.fieldOfView -5*Time.deltaTime;
 				}
-				if(Camera.main.fieldOfView>90 && nightmare>=0){
-					if(Input.GetMouseButton(0) && nightmare>=0.1f) {Spiel.boostMODUS=1;
+				if(Camera.main.fieldOfView>90 && boostrest>=0){
+					if(Input.GetMouseButton(0) && boostrest>=0.1f) {Spiel.boostMODUS=1;
 						jetfarbe(1);
 					}else if(Time.time%0.4f<0.2f )   jetfarbe(1);else  jetfarbe(0);
 
@@ -817,9 +817,9 @@ public class mainlevels : MonoBehaviour {
 
 			if(Spiel.levelSPIEL==0)
 			{
-				int tt=tmr;
-				if(tt>300)tt=300;
-				Spiel.geschwindigkeitspiel=(int)((4.5f+tt*0.01f)+booster);
+				int speedtmr=tmr;
+				if(speedtmr>300)speedtmr=300;
+				Spiel.geschwindigkeitspiel=(int)((4.5f+speedtmr*0.01f)+booster);
 			}else   Spiel.geschwindigkeitspiel=(int)((4+Spiel.levelSPIEL*0.022f)+booster);
 
 			if(tmr==0)
@@ -844,9 +844,9 @@ public class mainlevels : MonoBehaviour {
 			if(Spiel.levelSPIEL==0){
 				stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.04f);
 				stylex2.alignment=TextAnchor.UpperLeft;
-				int highhh=PlayerPrefs.GetInt("highscore");
-				if(tmr>highhh)PlayerPrefs.SetInt("highscore",tmr);
-				GUI.Label(new Rect(Screen.width  * 0.12f, Screen.height *0.03f, scr1, scrh1), "Highscore: "+highhh, stylex2);
+				int highscore=PlayerPrefs.GetInt("highscore");
+				if(tmr>highscore)PlayerPrefs.SetInt("highscore",tmr);
+				GUI.Label(new Rect(Screen.width  * 0.12f, Screen.height *0.03f, scr1, scrh1), "Highscore: "+highscore, stylex2);
 				stylex2.alignment=TextAnchor.UpperCenter;
 				stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.11f);
 				GUI.Label(new Rect(Screen.width*0, Screen.height *0.2f, Screen.width, scrh1), ""+Spiel.LANG_punkte+": "+tmr+"", stylex2);
@@ -860,18 +860,18 @@ public class mainlevels : MonoBehaviour {
 				GUI.Label(new Rect(Screen.width*0, Screen.height *0.2f, Screen.width, scrh1),Spiel.LANG_levelverloren, stylex2);
 			}
 
-			string df = " ("+maximumcontinue+"/3)";
+			string continuetext = " ("+maximumcontinue+"/3)";
 			if(maximumcontinue>0){
 
 				stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.06f);
-				float abke=0.4f;
-				if(inits>15)abke=continuefor500RND;
-				if( continuefor500==0 && inits%2==1 && abke<0.5f)GUI.Label(new Rect(Screen.width*0, Screen.height *0.45f, Screen.width, scrh1), Spiel.LANG_kostenlosweiterspieln, stylex2);
+				float freechance=0.4f;
+				if(inits>15)freechance=continuefor500RND;
+				if( continuefor500==0 && inits%2==1 && freechance<0.5f)GUI.Label(new Rect(Screen.width*0, Screen.height *0.45f, Screen.width, scrh1), Spiel.LANG_kostenlosweiterspieln, stylex2);
 				else{
 					GUI.Label(new Rect(Screen.width*0, Screen.height *0.45f, Screen.width, scrh1), Spiel.LANG_weiterspielnfuer500, stylex2);
 					stylex2.fontSize=  Mathf.RoundToInt(Screen.width*0.03f);
 					GUI.color=new Color(1,1,1,0.35f);
-					GUI.Label(new Rect(Screen.width * 0.16f, Screen.height *0.75f, Screen.width, scrh1),df, stylex2);
+					GUI.Label(new Rect(Screen.width * 0.16f, Screen.height *0.75f, Screen.width, scrh1),continuetext, stylex2);
 					GUI.color=new Color(1,1,1,1);
 				}
 				stylex2.alignment=TextAnchor.UpperCenter;
@@ -892,7 +892,7 @@ public class mainlevels : MonoBehaviour {
 				GUI.skin.button.hover.background = butUI[15];
 				GUI.skin.button.active.background = butUI[15];
 				if (GUI.Button (new Rect (Screen.width/3*2-scrh1*1.5f/2, Screen.height *0.6f,scrh1*1.5f, scrh1*1.5f), "")) {
-					if(continuefor500==0 && inits%2==1 && abke<0.5f)
+					if(continuefor500==0 && inits%2==1 && freechance<0.5f)
 					{      Time.timeScale = 1;Spiel.menu="Play";
 						audio.PlayOneShot(click, 1);
 						continuefor500=1;

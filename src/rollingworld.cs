@@ -18,28 +18,28 @@ public class rollingworld : MonoBehaviour
 
 	private float periodx = 8f;
 
-	private int pipo = 1;
+	private int fastBlend = 1;
 	public virtual void Start()
 	{}
 	public virtual void FixedUpdate()
 	{
-		int levelSPIEL;
+		int levelfarbe;
 		if (Time.time > this.nextActionTime)
 		{
 			this.farbrandom = UnityEngine.Random.Range(1, 4);
 			this.periodx = 2 + UnityEngine.Random.Range(5, 18);
 			if (this.farbrandom == 1) this.periodx = 2 + UnityEngine.Random.Range(16, 32);
-			this.pipo = UnityEngine.Random.Range(0, 2);
+			this.fastBlend = UnityEngine.Random.Range(0, 2);
 			this.nextActionTime += periodx;
 			if (Spiel.menu != string.Empty && Spiel.menu != "buy" && Spiel.menu != "level")
 			{
 				if (Spiel.levelSPIEL == 0) Spiel.extrabodeFARBE = 0;
 				else
 				{
-					levelSPIEL = Mathf.RoundToInt(Spiel.levelSPIEL2 / 20) + 1;
-					if (levelSPIEL > 6) levelSPIEL = UnityEngine.Random.Range(1, 8);
+					levelfarbe = Mathf.RoundToInt(Spiel.levelSPIEL2 / 20) + 1;
+					if (levelfarbe > 6) levelfarbe = UnityEngine.Random.Range(1, 8);
 					if (UnityEngine.Random.Range(0, 100) < 70)
-						Spiel.extrabodeFARBE = levelSPIEL;
+						Spiel.extrabodeFARBE = levelfarbe;
 					else
 						Spiel.extrabodeFARBE = 0;
 				}
@@ -49,7 +49,7 @@ public class rollingworld : MonoBehaviour
 		Vector2 offset = Vector2.zero;
 		float fastPing = Mathf.PingPong(Time.time * 6.05f, 1f) / 1f;
 		float from = Mathf.Lerp(0, 1f, fastPing);
-		float blendPing = Mathf.PingPong(Time.time * (1 + pipo * 3), 1f) / 1f;
+		float blendPing = Mathf.PingPong(Time.time * (1 + fastBlend * 3), 1f) / 1f;
 		float to = Mathf.Lerp(0, 1f, blendPing);
 		if (this.farbrandom == 1) to = 1;
 		else if (farbrandom == 2) to = 0;
