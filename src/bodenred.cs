@@ -5,10 +5,6 @@ public class bodenred : UnityEngine.MonoBehaviour
 
     public bool stay;
 
-    public bodenred()
-    {
-    }
-
     public virtual void OnTriggerStay(UnityEngine.Collider other)
     {
         if (other.gameObject.tag == "hindernis")
@@ -31,9 +27,5 @@ public class bodenred : UnityEngine.MonoBehaviour
             coll = false;
             Spiel.BODENX1red = 0;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

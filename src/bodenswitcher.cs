@@ -3,10 +3,6 @@ public class bodenswitcher : UnityEngine.MonoBehaviour
 {
     public bool stay;
 
-    public bodenswitcher()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -36,9 +32,5 @@ public class bodenswitcher : UnityEngine.MonoBehaviour
             if (gameObject.name == "b8")
                 Spiel.BODENX1 = 8;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -13,10 +13,6 @@ public class crash : UnityEngine.MonoBehaviour
 
     public int coinsperre;
 
-    public crash()
-    {
-    }
-
     public virtual void Start()
     {
     }
@@ -66,9 +62,5 @@ public class crash : UnityEngine.MonoBehaviour
             }
             transform.collider.enabled = true;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -347,8 +347,4 @@ public class jetupgrade : UnityEngine.MonoBehaviour
             tunnelparticles[3].active = false;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
