@@ -24,12 +24,12 @@ public class WorldObjectBase
 public class WorldObject : WorldObjectBase
 {
     [HideInInspector]
-	public new Renderer renderer;
+	public Renderer renderer;
 }
 
 [System.Serializable]
 public class SkinnedWorldObject : WorldObjectBase
 {
     [HideInInspector]
-	public new SkinnedMeshRenderer renderer;
+	public SkinnedMeshRenderer renderer;
 }
